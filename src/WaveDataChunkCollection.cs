@@ -216,14 +216,9 @@ namespace CYTAFEN.Devel.Application.WaveCutter
         /// <param name="blankTime">無音区間の長さ（ミリ秒）</param>
         public void AddSilenceToChannelData(WaveFmtChunk fmt, int blankTime)
         {
-            // Samples per second come from the byte rate divided by bytes per sample, so they
-            // include every channel. The truncation to int happens before multiplying by
-            // blankTime.
-            float f = (float)((float)fmt.BytesPerSec / fmt.BytesPerSample);
-            float f2 = (float)(f / 1000.0);
-            // Example: 88200 / 2 = 44100, then 44.1 truncates to 44, so 44 * 500 ms gives 22000
-            // samples on each side.
-            int addBlankCount = (int)f2 * blankTime;
+            // Frames per channel for blankTime milliseconds. Example: 44100 Hz and 500 ms give
+            // 22050 frames on each side, for mono and stereo alike.
+            int addBlankCount = (int)((long)fmt.SamplesPerSec * blankTime / 1000);
 
             for (int i = 0; i < fmt.Channels; i++)
             {
@@ -547,8 +542,7 @@ namespace CYTAFEN.Devel.Application.WaveCutter
                 return; // データ無し
 
             // This gives samples per second over all channels. The truncation of
-            // (int)dataPerMiliSec happens before the multiply, the same as in
-            // AddSilenceToChannelData.
+            // (int)dataPerMiliSec happens before the multiply.
             float dataPerSec = (long)fmt.BytesPerSec / fmt.BytesPerSample;
             float dataPerMiliSec = dataPerSec / 1000f;
             int datasPerthreshold = (int)dataPerMiliSec * timeThreshold;   // 時間閾値の判定ブロック分長
@@ -638,6 +632,9 @@ namespace CYTAFEN.Devel.Application.WaveCutter
                 float avrTmpDown = 0;
                 float cntUp = 0;
                 float cntDown = 0;
+                // The sums take the original samples, so a rewrite below does not change what
+                // later leaves the window.
+                int[] orgDatas = (int[])channelDatas_[i].Clone();
                 // 制限値以下の波形を走査する。
                 for (int j = 0; j < channelDatas_[i].Length; j++)
                 {
@@ -660,14 +657,14 @@ namespace CYTAFEN.Devel.Application.WaveCutter
                     }
                     else
                     {
-                        if (channelDatas_[i][sumEnd - 1] >= 0)
+                        if (orgDatas[sumEnd - 1] >= 0)
                         {
-                            avrTmpUp += channelDatas_[i][sumEnd - 1];
+                            avrTmpUp += orgDatas[sumEnd - 1];
                             cntUp++;
                         }
                         else
                         {
-                            avrTmpDown += channelDatas_[i][sumEnd - 1];
+                            avrTmpDown += orgDatas[sumEnd - 1];
                             cntDown++;
                         }
                     }
@@ -688,7 +685,7 @@ namespace CYTAFEN.Devel.Application.WaveCutter
                             channelDatas_[i].Length - 1 : (j + dataLenOfTimeThreshold / 2);
 
                         int tmpStrt = -1;
-                        int tmpEnd = -1;
+                        int tmpEnd = j;
 
                         int e = 0;
 
@@ -733,7 +730,7 @@ namespace CYTAFEN.Devel.Application.WaveCutter
                         }
 
                         // 制約条件を満たす音声以下の波形データをノイズとして書き換える
-                        if (tmpStrt >= 0 && e / dataLenOfTimeThreshold * 100 <= noiseThreshold)
+                        if (tmpStrt >= 0 && (float)e / dataLenOfTimeThreshold * 100 <= noiseThreshold)
                         {
                             for (int k = tmpStrt; k <= tmpEnd; k++)
                             {
@@ -751,16 +748,15 @@ namespace CYTAFEN.Devel.Application.WaveCutter
                         }
                     }
 
-                    // Sample j leaves the window here. This runs after any rewrite, so it removes
-                    // the rewritten value.
-                    if (channelDatas_[i][j] >= 0)
+                    // Sample j leaves the window here, with the same original value that entered.
+                    if (orgDatas[j] >= 0)
                     {
-                        avrTmpUp -= channelDatas_[i][j];
+                        avrTmpUp -= orgDatas[j];
                         cntUp--;
                     }
                     else
                     {
-                        avrTmpDown -= channelDatas_[i][j];
+                        avrTmpDown -= orgDatas[j];
                         cntDown--;
                     }
                 }
@@ -836,10 +832,9 @@ namespace CYTAFEN.Devel.Application.WaveCutter
                     int regionStrtPos = 0;    // 1chunkにおける、各バイトデータ読み取り開始位置
 
                     int tmpChannnel = 0;  // サンプルデータのチャンネル数
-                    // The condition is a strict <, so the last sample of a chunk is only read when
-                    // bytes follow it. Samples are interleaved: channel 0, channel 1, ..., then
-                    // the next frame.
-                    for (; regionStrtPos + bytesPerSample < chunk.ByteDatas.Length; regionStrtPos += bytesPerSample)
+                    // Every sample of the whole frames in the chunk is read. Samples are
+                    // interleaved: channel 0, channel 1, ..., then the next frame.
+                    for (; regionStrtPos < dataCountEachChunk * bytesPerSample * fmt.Channels; regionStrtPos += bytesPerSample)
                     {
                         int data = WaveData.ConvertBytesToInt(chunk.ByteDatas
                             , regionStrtPos, regionStrtPos + bytesPerSample - 1);
@@ -931,10 +926,9 @@ namespace CYTAFEN.Devel.Application.WaveCutter
                     return false;
 
                 // チャンク情報の初期化
-                int len = indexTo - indexFrom + 1;
-                // The size is (indexTo - indexFrom + 1) frames. For example, indexTo = 100 with
-                // indexFrom = 0 gives 101 frames, one more than the loop fills. The extra bytes
-                // stay 0.
+                int len = indexTo - indexFrom;
+                // The size is (indexTo - indexFrom) frames, the ones the loop below fills. For
+                // example, indexTo = 100 with indexFrom = 0 gives 100 frames.
                 UInt32 elementCount = (UInt32)(len * fmt.BytesPerSample * fmt.Channels); ;
                 int oldDataLen = (int)elementCount;
 
@@ -978,7 +972,7 @@ namespace CYTAFEN.Devel.Application.WaveCutter
 
                 dat.DataSize = elementCount;
 
-                for (int i = oldDataLen - 1; i < elementCount; i++)
+                for (int i = oldDataLen; i < elementCount; i++)
                 {
                     dat.ByteDatas[i] = 0;
                 }

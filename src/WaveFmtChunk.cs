@@ -279,6 +279,8 @@ namespace CYTAFEN.Devel.Application.WaveCutter
                 // バイト数のはずだが、再計算。
                 bytesPerSec_ = samplesPerSec_ * bitsPerSample_ / 8 * channels_;
                 blockAlign_ = (UInt16)((bitsPerSample_ / 8) * channels_);
+                // The size is recomputed from the fields written below, without the ID and size.
+                chunkSize_ = GetSize() - (UInt32)chunkID_.Length - 4;
 
                 //"fmt "の書き込み
                 writer.Write(chunkID_);
@@ -292,7 +294,6 @@ namespace CYTAFEN.Devel.Application.WaveCutter
                 writer.Write(bitsPerSample_);
 
                 // The extension is written only for non-PCM formats with a non-zero size.
-                // chunkSize_ is written unchanged and is not recomputed from what follows.
                 if (formatID_ != 1 && exSize_ > 0)
                 {
                     // LinearPCM以外の形式の場合

@@ -127,9 +127,9 @@ namespace CYTAFEN.Devel.Application.WaveCutter
                     //file name
                     string folder = this.txtFolderName.Text.Trim();
                     // An empty folder box means each result is written next to its source file.
-                    if (folder.Equals("") && file.LastIndexOf("\\") > 0)
+                    if (folder.Equals("") && file.LastIndexOf(Path.DirectorySeparatorChar) > 0)
                     {
-                        folder = file.Substring(0, file.LastIndexOf("\\"));
+                        folder = file.Substring(0, file.LastIndexOf(Path.DirectorySeparatorChar));
                     }
                     // The folder must end in a backslash because the file name is appended
                     // directly.
@@ -139,9 +139,9 @@ namespace CYTAFEN.Devel.Application.WaveCutter
                     }
 
                     string src = this.txtFileName.Text;
-                    if (file.LastIndexOf("\\") > 0)
+                    if (file.LastIndexOf(Path.DirectorySeparatorChar) > 0)
                     {
-                        file = file.Substring(file.LastIndexOf("\\")+1);
+                        file = file.Substring(file.LastIndexOf(Path.DirectorySeparatorChar)+1);
                     }
                     // The name keeps its extension. For C:\a\b.wav with the pattern
                     // cut_%filename%, the result is cut_b.wav.

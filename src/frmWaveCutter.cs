@@ -724,8 +724,8 @@ namespace CYTAFEN.Devel.Application.WaveCutter {
                     string f = files[i];
                     // Show only the file name. The folder is prepended again when a file is
                     // selected.
-                    if (f.LastIndexOf(@"\") > 0) {
-                        f = f.Substring(f.LastIndexOf(@"\") + 1);
+                    if (f.LastIndexOf(Path.DirectorySeparatorChar) > 0) {
+                        f = f.Substring(f.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                     }
                     this.lstFiles.Items.Add(f);
                 }
