@@ -19,7 +19,7 @@ namespace CYTAFEN.Devel.Application.WaveCutter.Tests
         }
 
         [Fact]
-        public void Start_RunsTheListOnEachFile_IntoTheFolderOrBesideTheSource_AskingBeforeOverwrite()
+        public void Start_RunsTheListOnEachFile_IntoTheFolderOrBesideTheSource_AsksBeforeOverwrite_AndCancelStops()
         {
             string source = Wav.Dir();
             string target = Wav.Dir();
@@ -38,7 +38,19 @@ namespace CYTAFEN.Devel.Application.WaveCutter.Tests
                 File.WriteAllText(Path.Combine(target, "cut_a.wav"), "keep");
                 Assert.Single(Start(batch, target, files.Take(1).ToArray()));
                 Assert.Equal("keep", File.ReadAllText(Path.Combine(target, "cut_a.wav")));
-                Assert.Contains(Ui.Get<ListBox>(batch, "lstInfo").Items.Cast<string>(), line => line.EndsWith("> don't write the file."));
+                ListBox log = Ui.Get<ListBox>(batch, "lstInfo");
+                Assert.Contains(log.Items.Cast<string>(), line => line.EndsWith("> don't write the file."));
+
+                // Cancel, clicked while the batch runs, stops it before the next file.
+                string other = Wav.Dir();
+                Timer cancel = new Timer();
+                cancel.Interval = 1;
+                cancel.Tick += (s, e) => { cancel.Dispose(); Ui.Get<Button>(batch, "btnCancel").PerformClick(); };
+                cancel.Start();
+                System.Threading.Thread.Sleep(50);
+                Start(batch, other, files);
+                Assert.Empty(Directory.GetFiles(other));
+                Assert.EndsWith("> Canceled.", (string)log.Items[log.Items.Count - 2]);
             }
         }
     }

@@ -38,7 +38,6 @@ namespace CYTAFEN.Devel.Application.WaveCutter.Tests
                 int channels, rate;
                 Assert.Equal(samples, Wav.Read(output, out channels, out rate));
                 Assert.Equal(shape.Item1, channels);
-                Assert.Equal(samples, Wav.Read(Path.Combine(dir, "out.wav")));
                 Assert.Equal(samples.Length / shape.Item1, Wav.Load(output).DataChunks.GetChannelDataCount());
             }
         }
