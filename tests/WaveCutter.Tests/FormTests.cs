@@ -213,8 +213,7 @@ namespace CYTAFEN.Devel.Application.WaveCutter.Tests
         [Fact]
         public void Markers_ClickToggles_DelRemovesSelected_ClearRemovesAll()
         {
-            int[] tone = Wav.Tone(8000, 4000, 200, 8000);
-            int[] samples = Wav.Concat(tone, new int[8000], tone, new int[8000], tone);
+            int[] samples = Wav.Concat(Tone, new int[8000], Tone, new int[8000], Tone);
             string dir = Wav.Dir();
             using (frmWaveCutter form = Ui.Open(Wav.Write(Path.Combine(dir, "a.wav"), 1, 8000, samples)))
             {

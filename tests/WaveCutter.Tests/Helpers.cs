@@ -91,7 +91,7 @@ namespace CYTAFEN.Devel.Application.WaveCutter.Tests
             return s;
         }
 
-        /// <summary>Tone of the given peak and frequency, or silence when peak is 0.</summary>
+        /// <summary>Sine tone of the given peak and frequency.</summary>
         public static int[] Tone(int rate, int count, double hz, int peak)
         {
             int[] s = new int[count];
