@@ -185,9 +185,10 @@ public void BeSilentRegion(int width, int fromX, int toX)
 {
 	try
 	{
-		// A -1 step makes both indices negative, and they are then clamped to 0.
-		int indexFrom = (int)(this.CalcChannelDataStep(width) * fromX);
-		int indexTo = (int)(this.CalcChannelDataStep(width) * toX);
+		// Samples per pixel as DrawWaveform uses it, not raised to 1, so the silenced samples are
+		// the ones shown selected. With no data the count is -1 and no channel is silenced.
+		int indexFrom = (int)((float)dataChunks_.GetChannelDataCount() / width * fromX);
+		int indexTo = (int)((float)dataChunks_.GetChannelDataCount() / width * toX);
 		int dataCount = dataChunks_.GetChannelDataCount();
 		if (indexFrom < 0)
 		{
@@ -482,10 +483,10 @@ public void DrawWaveform(Graphics g, Rectangle selectedRect)
 						lastPixTopPoint[j] = currentPixTopPoint[j];
 					}
 
-					Pen graphPen = new Pen(Color.Black);
+					Pen graphPen = Pens.Black;
 					if (currentPixPoint[j] >= selectedRect.X && currentPixPoint[j] <= selectedRect.X + selectedRect.Width)
 					{
-						graphPen = new Pen(Color.Blue);
+						graphPen = Pens.Blue;
 					}
 					g.DrawLine(graphPen, currentPixPoint[j], bottom, currentPixPoint[j], top);
 					g.DrawLine(graphPen, lastPixPoint[j], lastPixTopPoint[j], currentPixPoint[j], currentPixTopPoint[j]);
@@ -503,8 +504,8 @@ public void DrawWaveform(Graphics g, Rectangle selectedRect)
 						// is also what mouse hits on markers are checked against.
 						marker.Rect = new Rectangle((int)(pixIndex - 8), 0, 16, 16);
 						Color markerColor = marker.Selected ? Color.FromArgb(255, 255, 255, 0) : Color.FromArgb(255, 0, 204, 0);
-						g.DrawLine(new Pen(markerColor), pixIndex, 0, pixIndex, g.ClipBounds.Height);
-						g.FillRectangle(new SolidBrush(markerColor), marker.Rect);
+						using (Pen markerPen = new Pen(markerColor)) g.DrawLine(markerPen, pixIndex, 0, pixIndex, g.ClipBounds.Height);
+						using (SolidBrush markerBrush = new SolidBrush(markerColor)) g.FillRectangle(markerBrush, marker.Rect);
 					}
 				}
 			}
@@ -516,16 +517,16 @@ public void DrawWaveform(Graphics g, Rectangle selectedRect)
 		{
 			float baseLine = 0;
 			baseLine = channelHeight * j + halfChannelHeight;
-			g.DrawLine(new Pen(Color.FromArgb(0x80, 0x00, 0xFF, 0x00)), 0, baseLine, g.VisibleClipBounds.Width, baseLine);
+			using (Pen basePen = new Pen(Color.FromArgb(0x80, 0x00, 0xFF, 0x00))) g.DrawLine(basePen, 0, baseLine, g.VisibleClipBounds.Width, baseLine);
 			// The red lines sit at plus and minus VolumeThreshold percent of the half height,
 			// matching GetVolumeThresholdValue.
 			baseLine = halfChannelHeight * volumeThreshold_ / 100 + channelHeight * j + halfChannelHeight;
-			g.DrawLine(new Pen(Color.FromArgb(0x80, 0xFF, 0x00, 0x00)), 0, baseLine, g.VisibleClipBounds.Width, baseLine);
+			using (Pen thresholdPen = new Pen(Color.FromArgb(0x80, 0xFF, 0x00, 0x00))) g.DrawLine(thresholdPen, 0, baseLine, g.VisibleClipBounds.Width, baseLine);
 			baseLine = -halfChannelHeight * volumeThreshold_ / 100 + channelHeight * j + halfChannelHeight;
-			g.DrawLine(new Pen(Color.FromArgb(0x80, 0xFF, 0x00, 0x00)), 0, baseLine, g.VisibleClipBounds.Width, baseLine);
+			using (Pen thresholdPen = new Pen(Color.FromArgb(0x80, 0xFF, 0x00, 0x00))) g.DrawLine(thresholdPen, 0, baseLine, g.VisibleClipBounds.Width, baseLine);
 		}
 
-		g.FillRectangle(new SolidBrush(Color.FromArgb(0x80, 0xFF, 0xFF, 0xFF)), selectedRect);
+		using (SolidBrush selectedBrush = new SolidBrush(Color.FromArgb(0x80, 0xFF, 0xFF, 0xFF))) g.FillRectangle(selectedBrush, selectedRect);
 	}
 	catch (Exception ex)
 	{
@@ -734,9 +735,9 @@ public bool WriteData(string fileName)
 				}
 				lastIndex = marker.Index;
 			}
-			// The part after the last marker is written only if that marker is inside the data and
-			// not at 0.
-			if (lastIndex > 0 && lastIndex < dataCount)
+			// The part after the last marker is written only if that marker is inside the data. A
+			// marker at 0 leaves the whole data for this part.
+			if (lastIndex >= 0 && lastIndex < dataCount)
 			{
 				ret |= this.WritePartData(shortFileName + "-" + index.ToString("D4") + fileExt, lastIndex, dataCount);
 				index++;

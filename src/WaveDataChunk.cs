@@ -140,8 +140,8 @@ namespace CYTAFEN.Devel.Application.WaveCutter
             try
             {
                 // Samples are interleaved frame by frame, so each channel gets length / (bytes per
-                // sample * channels) values. For 16-bit stereo, 4096 bytes give 1024 values per
-                // channel.
+                // sample * channels) values, and every sample of those whole frames is read. For
+                // 16-bit stereo, 4096 bytes give 1024 values per channel.
                 int bytes = fmt.BytesPerSample;
                 int buffersize = this.byteDatas_.Length / (fmt.BytesPerSample * fmt.Channels);
                 this.channelDatas_ = new uint[fmt.Channels][];
@@ -156,7 +156,7 @@ namespace CYTAFEN.Devel.Application.WaveCutter
                 int j = 0;
                 int k = 0;
                 int pos = 0;
-                while ((j + bytes) < this.byteDatas_.Length)
+                while (j < buffersize * bytes * fmt.Channels)
                 {
                     uint datapos = WaveData.ConvertBytesToUInt(this.byteDatas_, j, j + bytes - 1);
                     this.channelDatas_[k][pos] = datapos;

@@ -356,7 +356,9 @@ namespace CYTAFEN.Devel.Application.WaveCutter
 
             for (int i = 0; i < beginPos; i++)
             {
-                for (int j = 0; j < channelDatas_.Length; j++)
+                // A noise run skipped to the end leaves i past the data, so no channel is read
+                // there. The backward scan below stops at -1 the same way.
+                for (int j = 0; j < channelDatas_.Length && i < beginPos; j++)
                 {
                     float volume = channelDatas_[j][i];
                     if (volume > volumeThreshold || volume < -volumeThreshold)
@@ -397,7 +399,7 @@ namespace CYTAFEN.Devel.Application.WaveCutter
             // sample of real sound.
             for (int i = beginPos - 1; i >= 0; i--)
             {
-                for (int j = 0; j < channelDatas_.Length; j++)
+                for (int j = 0; j < channelDatas_.Length && i >= 0; j++)
                 {
                     float volume = channelDatas_[j][i];
                     if (volume > volumeThreshold || volume < -volumeThreshold)
@@ -625,7 +627,8 @@ namespace CYTAFEN.Devel.Application.WaveCutter
             {
                 // These hold running sums and counts of the non-negative and negative samples in a
                 // forward window of dataLenOfTimeThreshold samples. The window is built fully at j
-                // == 0, then grows by one at its end and loses sample j at the bottom of the loop.
+                // == 0, then grows by one at its end while samples remain and loses sample j at the
+                // bottom of the loop.
                 float avrUp = 0;
                 float avrDown = 0;
                 float avrTmpUp = 0;
@@ -655,7 +658,7 @@ namespace CYTAFEN.Devel.Application.WaveCutter
                             }
                         }
                     }
-                    else
+                    else if (j + dataLenOfTimeThreshold <= channelDatas_[i].Length)
                     {
                         if (orgDatas[sumEnd - 1] >= 0)
                         {
@@ -847,9 +850,9 @@ namespace CYTAFEN.Devel.Application.WaveCutter
                         tmpChannnel = ++tmpChannnel % fmt.Channels;
                     }
 
-                    // channelDataCount starts at -1, so the return value is the frame total minus
-                    // 1, or -1 when there is no "data" chunk.
-                    channelDataCount += dataCountEachChunk;
+                    // channelDataCount stays -1 only when there is no "data" chunk; otherwise it is
+                    // the frame total.
+                    channelDataCount = Math.Max(channelDataCount, 0) + dataCountEachChunk;
                 }
                 return channelDataCount;
             }

@@ -238,9 +238,9 @@ namespace CYTAFEN.Devel.Application.WaveCutter
                 blockAlign_ = reader.ReadUInt16();
                 bitsPerSample_ = reader.ReadUInt16();
 
-                // The extra-size field is read only for non-PCM formats. For PCM, any bytes beyond
-                // the 16 standard ones are skipped by the seek below.
-                if (formatID_ != 1)
+                // The extra-size field is read only for non-PCM formats whose chunk holds it. For
+                // PCM, any bytes beyond the 16 standard ones are skipped by the seek below.
+                if (formatID_ != 1 && chunkSize_ >= 18)
                 {
                     // LinearPCM以外の形式の場合
                     exSize_ = reader.ReadUInt16();

@@ -98,6 +98,7 @@ namespace CYTAFEN.Devel.Application.WaveCutter
             try
             {
                 this.btnStart.Enabled = false;
+                this.btnFileSelect.Enabled = false;
 
                 this.AddInfo("Starting process...");
 
@@ -173,8 +174,10 @@ namespace CYTAFEN.Devel.Application.WaveCutter
             }
             finally
             {
-                // Start is enabled again whether the batch completes, is canceled or fails.
+                // Start and file selection are enabled again whether the batch completes, is
+                // canceled or fails.
                 this.btnStart.Enabled = true;
+                this.btnFileSelect.Enabled = true;
             }
         }
 

@@ -141,7 +141,7 @@ namespace CYTAFEN.Devel.Application.WaveCutter {
             foreach (WaveDataChunk wdc in waveData.DataChunks.Datas) {
                 this.lstInfo.Items.Add("chunk ID: " + wdc.DataIDString);
                 this.lstInfo.Items.Add("chunk header data size(byte): " + wdc.DataSize.ToString());
-                this.lstInfo.Items.Add("data size(byte): " + wdc.DataSize.ToString());
+                this.lstInfo.Items.Add("data size(byte): " + wdc.ByteDatas.Length.ToString());
             }
         }
 
@@ -211,11 +211,13 @@ namespace CYTAFEN.Devel.Application.WaveCutter {
             this.DrawWave(e.Graphics, this.waveData_);
             // Overlay of the raw drag coordinates, drawn after the waveform so that it stays on
             // top.
-            e.Graphics.DrawString("("
-                + this.mouseX1_.ToString() + ", " + this.mouseY1_.ToString()
-                + ") (" + this.mouseX2_.ToString() + ", " + this.mouseY2_.ToString()
-                + ") ", new Font("Arial", 10),
-                new SolidBrush(Color.FromArgb(128, 0, 0, 255)), 0, 0);
+            using (Font font = new Font("Arial", 10))
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb(128, 0, 0, 255))) {
+                e.Graphics.DrawString("("
+                    + this.mouseX1_.ToString() + ", " + this.mouseY1_.ToString()
+                    + ") (" + this.mouseX2_.ToString() + ", " + this.mouseY2_.ToString()
+                    + ") ", font, brush, 0, 0);
+            }
         }
 
         private void btnClearNoise_Click(object sender, EventArgs e) {

@@ -21,8 +21,11 @@ namespace CYTAFEN.Devel.Application.WaveCutter.Tests
             return dir;
         }
 
-        /// <summary>Writes interleaved samples; fmt18 adds a zero cbSize after the 16 PCM bytes.</summary>
-        public static string Write(string path, int channels, int rate, int[] samples, bool fmt18 = false)
+        /// <summary>
+        /// Writes interleaved samples; fmt18 adds a zero cbSize after the 16 PCM bytes, and format
+        /// sets the format tag (1 is PCM).
+        /// </summary>
+        public static string Write(string path, int channels, int rate, int[] samples, bool fmt18 = false, short format = 1)
         {
             using (var w = new BinaryWriter(File.Create(path)))
             {
@@ -31,7 +34,7 @@ namespace CYTAFEN.Devel.Application.WaveCutter.Tests
                 w.Write(4 + 8 + fmtSize + 8 + samples.Length * 2);
                 w.Write("WAVEfmt ".ToCharArray());
                 w.Write(fmtSize);
-                w.Write((short)1);
+                w.Write(format);
                 w.Write((short)channels);
                 w.Write(rate);
                 w.Write(rate * channels * 2);

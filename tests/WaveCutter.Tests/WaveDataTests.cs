@@ -26,18 +26,19 @@ namespace CYTAFEN.Devel.Application.WaveCutter.Tests
         }
 
         [Fact]
-        public void Save_Unchanged_GivesBackEverySample_MonoStereoAnd18ByteFmt()
+        public void Save_Unchanged_GivesBackEverySample_MonoStereo18ByteFmtAndNonPcm16ByteFmt()
         {
             string dir = Wav.Dir();
             int[] samples = Wav.Ramp(10, 100).Concat(new[] { -1, -32768, 32767, -300 }).ToArray();
-            foreach (var shape in new[] { Tuple.Create(1, false), Tuple.Create(2, false), Tuple.Create(2, true) })
+            foreach (var shape in new[] { Tuple.Create(1, false, (short)1), Tuple.Create(2, false, (short)1), Tuple.Create(2, true, (short)1), Tuple.Create(1, false, (short)3) })
             {
-                string input = Wav.Write(Path.Combine(dir, "in.wav"), shape.Item1, 8000, samples, shape.Item2);
+                string input = Wav.Write(Path.Combine(dir, "in.wav"), shape.Item1, 8000, samples, shape.Item2, shape.Item3);
                 string output = Path.Combine(dir, "out.wav");
                 Wav.Load(input).WriteData(output);
                 int channels, rate;
                 Assert.Equal(samples, Wav.Read(output, out channels, out rate));
                 Assert.Equal(shape.Item1, channels);
+                Assert.Equal(44 + samples.Length * 2, new FileInfo(output).Length);
                 Assert.Equal(samples.Length / shape.Item1, Wav.Load(output).DataChunks.GetChannelDataCount());
             }
         }
@@ -58,6 +59,12 @@ namespace CYTAFEN.Devel.Application.WaveCutter.Tests
             data.WriteData(Path.Combine(other, "part.wav"));
             Assert.Equal(new[] { "part-0001.wav", "part-0002.wav", "part-0003.wav" }, Directory.GetFiles(other).Select(Path.GetFileName).OrderBy(f => f));
             Assert.Equal(samples.Skip(20).Take(50), Wav.Read(Path.Combine(other, "part-0002.wav")));
+
+            string atStart = Wav.Dir();
+            data.DataChunks.ClearMarker();
+            data.DataChunks.AddMarker(0);
+            data.WriteData(Path.Combine(atStart, "part.wav"));
+            Assert.Equal(samples, Wav.Read(Path.Combine(atStart, "part-0001.wav")));
         }
 
         [Fact]
@@ -101,6 +108,13 @@ namespace CYTAFEN.Devel.Application.WaveCutter.Tests
             int first = Array.FindIndex(tone, v => Math.Abs(v) > 327);
             int last = Array.FindLastIndex(tone, v => Math.Abs(v) > 327);
             Assert.Equal(tone.Skip(first).Take(last - first + 1), result);
+
+            // Stereo with no sound, the first channel starting and ending in a short loud run.
+            int[] left = Noise(2400, 50), right = Noise(2400, 50);
+            left[0] = left[1] = left[2397] = left[2398] = left[2399] = 15000;
+            data = Edit(2, Enumerable.Range(0, 4800).Select(k => (k % 2 == 0 ? left : right)[k / 2]).ToArray(), 1, 20, 10, 500);
+            data.ClipSound();
+            Assert.Equal(left, data.DataChunks.ChannelDatas[0]);
         }
 
         [Fact]
